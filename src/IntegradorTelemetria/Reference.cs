@@ -1,4 +1,4 @@
-namespace IntegradorTelemetria {
+namespace ServiceReference1 {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
@@ -7,7 +7,7 @@ namespace IntegradorTelemetria {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Runtime.Serialization.DataContractAttribute(Name="TIntegraTelemetria", Namespace="Dalnolia.GIS.IntegracaoTelemetria.ServicoTelemetria")]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(object[]))]
-    public partial class TIntegraTelemetria : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class TIntegraTelemetria : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [System.NonSerializedAttribute()]
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
@@ -197,6 +197,15 @@ namespace IntegradorTelemetria {
                 }
             }
         }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
@@ -218,5 +227,21 @@ namespace IntegradorTelemetria {
         
         [System.ServiceModel.OperationContractAttribute(Action="urn:IntegracaoTelemetria-ServicoTelemetria#Enviar", ReplyAction="*")]
         System.Threading.Tasks.Task<IntegradorTelemetria.EnviarResponse> EnviarAsync(IntegradorTelemetria.EnviarRequest request);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    public partial class ServicoTelemetriaClient : System.ServiceModel.ClientBase<IntegradorTelemetria.ServicoTelemetria>, IntegradorTelemetria.ServicoTelemetria {
+        
+        public ServicoTelemetriaClient() : 
+                base(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress("http://localhost:8090/ServicoTelemetria")) {
+        }
+        
+        public System.Threading.Tasks.Task<IntegradorTelemetria.EnviarResponse> EnviarAsync(IntegradorTelemetria.EnviarRequest request) {
+            return base.Channel.EnviarAsync(request);
+        }
+        
+        public System.Threading.Tasks.Task<IntegradorTelemetria.EnviarResponse> EnviarAsync(IntegradorTelemetria.TListaIntegraTelemetria ListaTelemetria) {
+            return this.EnviarAsync(new IntegradorTelemetria.EnviarRequest(ListaTelemetria));
+        }
     }
 }
