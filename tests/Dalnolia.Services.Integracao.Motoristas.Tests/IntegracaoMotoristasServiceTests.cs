@@ -1,5 +1,6 @@
 using Dalnolia.Services.Integracao.Motorista.Console.Domain;
 using Dalnolia.Services.Integracao.Motorista.Console.Infrastructure;
+using Dalnolia.Services.Integracao.Motorista.Console.Repository;
 using Microsoft.Extensions.Logging.Abstractions;
 using Microsoft.Extensions.Options;
 using System;
@@ -8,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Linq;
@@ -38,6 +40,8 @@ namespace Dalnolia.Services.Integracao.Motoristas.Tests
         [Theory]
         [InlineData("cabecalho-errado.xlsx")]
         [InlineData("sem-linhas.xlsx")]
+        [InlineData("cabecalho-vazio.xlsx")]
+        [InlineData("sem-coluna-fim.xlsx")]
         public async Task PlanilhaSemLinhaValidaVaiParaErroSemEnvio(string planilha)
         {
             var (pasta, corpos) = await Integrar(planilha);
@@ -46,10 +50,39 @@ namespace Dalnolia.Services.Integracao.Motoristas.Tests
             Assert.True(File.Exists(Path.Combine(pasta, "erro", planilha)));
         }
 
-        private static async Task<(string, ConcurrentQueue<string>)> Integrar(string planilha)
+        [Fact]
+        public async Task FalhaNoEnvioLevaPlanilhaParaErroERegistraNoLog()
+        {
+            var (pasta, _) = await Integrar("motoristas.xlsx", gisNoAr: false);
+
+            Assert.True(File.Exists(Path.Combine(pasta, "erro", "motoristas.xlsx")));
+            Assert.Contains("Erro ao enviar dados para a telemetria", File.ReadAllText($"log-{DateTime.Now:yyyyMMdd}.txt"));
+        }
+
+        [Fact]
+        public async Task PlanilhaComNomeJaIntegradoNaoSobrescreveAAnterior()
+        {
+            var (pasta, corpos) = await Integrar("motoristas.xlsx", jaIntegrada: true);
+
+            Assert.Single(corpos);
+            Assert.Equal(2, Directory.GetFiles(Path.Combine(pasta, "sucesso")).Length);
+        }
+
+        [Fact]
+        public void ComandoQueFalhaNoBancoLancaErro()
+        {
+            Assert.ThrowsAny<Exception>(() => new RepositoryMySQL("Server=localhost;Port=1;Database=motoristas;Uid=integracao").ExecuteQuery("UPDATE motorista SET ativo = 1"));
+        }
+
+        private static async Task<(string, ConcurrentQueue<string>)> Integrar(string planilha, bool gisNoAr = true, bool jaIntegrada = false)
         {
             string pasta = Directory.CreateTempSubdirectory().FullName;
             File.Copy(Path.Combine("Planilhas", planilha), Path.Combine(pasta, planilha));
+            if (jaIntegrada)
+            {
+                Directory.CreateDirectory(Path.Combine(pasta, "sucesso"));
+                File.Copy(Path.Combine("Planilhas", planilha), Path.Combine(pasta, "sucesso", planilha));
+            }
 
             var porta = new TcpListener(IPAddress.Loopback, 0);
             porta.Start();
@@ -58,14 +91,18 @@ namespace Dalnolia.Services.Integracao.Motoristas.Tests
             var corpos = new ConcurrentQueue<string>();
             using var gis = new HttpListener();
             gis.Prefixes.Add(url);
-            gis.Start();
+            if (gisNoAr)
+            {
+                gis.Start();
+            }
             _ = Task.Run(async () =>
             {
                 while (gis.IsListening)
                 {
                     var context = await gis.GetContextAsync();
                     corpos.Enqueue(await new StreamReader(context.Request.InputStream).ReadToEndAsync());
-                    context.Response.Close();
+                    context.Response.ContentType = "text/xml; charset=utf-8";
+                    context.Response.Close(Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><ServicoTelemetria___EnviarResponse xmlns=\"http://tempuri.org/\"/></s:Body></s:Envelope>"), false);
                 }
             });
 

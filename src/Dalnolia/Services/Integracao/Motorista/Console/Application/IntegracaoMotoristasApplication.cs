@@ -18,6 +18,7 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Application
         private AppSettings configuration;
         private DatabaseAccess bancoDeDados;
         private bool loopPrincipal;
+        private Thread execucao;
 
         public IntegracaoMotoristasApplication(ILogger<IntegracaoMotoristasService> logger, AppSettings configuration)
         {
@@ -37,7 +38,8 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Application
         {
             loopPrincipal = true;
             System.Console.WriteLine(DateTime.Now + " Inicio processando Processamento...");
-            new Thread(new ParameterizedThreadStart(Executar)).Start();
+            execucao = new Thread(new ParameterizedThreadStart(Executar));
+            execucao.Start();
         }
 
         private void Executar(object obj)
@@ -87,23 +89,27 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Application
                                 { 
                                     linhaComErro = false;
                                     linha++;
+                                    if (pegarHeader && reader.FieldCount < 4)
+                                    {
+                                        arquivoOk = false;
+                                    }
                                     for (int i = 0; i < reader.FieldCount; i++)  
                                     {  
                                         if(pegarHeader)
                                         {
-                                            if (i == 0 && !reader.GetValue(i).ToString().ToUpper().Trim().Equals("IDENTIFICADOR"))
+                                            if (i == 0 && !Convert.ToString(reader.GetValue(i)).ToUpper().Trim().Equals("IDENTIFICADOR"))
                                             {
                                                 arquivoOk = false;
                                             }
-                                            else if(i==1 && !reader.GetValue(i).ToString().ToUpper().Trim().Equals("MATRICULA MOTORISTA"))
+                                            else if(i==1 && !Convert.ToString(reader.GetValue(i)).ToUpper().Trim().Equals("MATRICULA MOTORISTA"))
                                             {
                                                 arquivoOk = false;
                                             }
-                                            else if(i==2 && !reader.GetValue(i).ToString().ToUpper().Trim().Equals("DATA / HORA INICIO"))
+                                            else if(i==2 && !Convert.ToString(reader.GetValue(i)).ToUpper().Trim().Equals("DATA / HORA INICIO"))
                                             {
                                                 arquivoOk = false;
                                             }
-                                            else if(i==3 &&!reader.GetValue(i).ToString().ToUpper().Trim().Equals("DATA / HORA FIM"))
+                                            else if(i==3 &&!Convert.ToString(reader.GetValue(i)).ToUpper().Trim().Equals("DATA / HORA FIM"))
                                             {
                                                 arquivoOk = false;
                                             }
@@ -173,9 +179,17 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Application
                             primeiraLinha = false;
                         }
                         
-                        integracaoTelemetria(lista); 
+                        if(!integracaoTelemetria(lista))
+                        {
+                            primeiraLinha = false;
+                        }
                         
-                        File.Move(Path.Combine(d.FullName, file.Name), Path.Combine(d.FullName, primeiraLinha ? "sucesso" : "erro", file.Name)); 
+                        string destino = Path.Combine(d.FullName, primeiraLinha ? "sucesso" : "erro", file.Name);
+                        if (File.Exists(destino))
+                        {
+                            destino = Path.ChangeExtension(destino, DateTime.Now.ToString("yyyyMMddHHmmss") + file.Extension);
+                        }
+                        File.Move(Path.Combine(d.FullName, file.Name), destino); 
                     }
 
                     System.Console.WriteLine("Fim Processamento: " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
@@ -190,9 +204,9 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Application
         }
 
         
-        private void integracaoTelemetria(TListaIntegraTelemetria listaTelemetria)
+        private bool integracaoTelemetria(TListaIntegraTelemetria listaTelemetria)
         {
-            IntegradorTelemetria.ServicoTelemetriaClient client = new ServicoTelemetriaClient();
+            using IntegradorTelemetria.ServicoTelemetriaClient client = new ServicoTelemetriaClient();
             client.Endpoint.Address = new System.ServiceModel.EndpointAddress(configuration.GisURLIntegrador); 
 
             if (listaTelemetria.Count > 0)
@@ -203,8 +217,11 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Application
 				}
 				catch(Exception e)
 				{
+                    logger.WriteToLog("Erro ao enviar dados para a telemetria: " + e);
+                    return false;
 				} 
 			} 
+            return true;
         }
 
         private void SleepThread(TimeSpan tempo)
@@ -217,8 +234,9 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Application
 
         public void Stop()
         {
-            logger.Stop();
             loopPrincipal = false;
+            execucao.Join();
+            logger.Stop();
         }
     }
 }

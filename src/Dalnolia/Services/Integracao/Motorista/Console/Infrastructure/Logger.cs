@@ -17,19 +17,18 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Infrastructure
         private bool emExecucao = false;
         private List<string> filaLog = new List<string>();
         private Object travaListaLog = new Object();
+        private Thread escritor;
         public void WriteToLog(string log)
         {
-            if (!emExecucao)
-            {
-                new Thread(new ThreadStart(this.processaLog)).Start();
-                lock (travaListaLog)
-                {
-                    filaLog.Add(System.DateTime.Now + $" ===> Inicio do log");
-                }
-
-            }
             lock (travaListaLog)
             {
+                if (!emExecucao)
+                {
+                    emExecucao = true;
+                    escritor = new Thread(new ThreadStart(this.processaLog));
+                    escritor.Start();
+                    filaLog.Add(System.DateTime.Now + $" ===> Inicio do log");
+                }
                 filaLog.Add(System.DateTime.Now + $" {log}");
             }
         }
@@ -37,17 +36,21 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Infrastructure
         public void Stop()
         {
             emExecucao = false;
+            escritor?.Join();
         }
 
         private void processaLog()
         {
-            emExecucao = true;
-
-            while (emExecucao)
+            while (emExecucao || filaLog.Count > 0)
             {
-                while (filaLog.Count > 0 && emExecucao)
+                while (filaLog.Count > 0)
                 {
                     String nomeArquivoLog = $"log-{System.DateTime.Now.ToString("yyyyMMdd")}.txt";
+                    String linhaLog;
+                    lock (travaListaLog)
+                    {
+                        linhaLog = filaLog[0];
+                    }
 
                     if (!File.Exists(nomeArquivoLog))
                     {
@@ -58,9 +61,9 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Infrastructure
                     }
                     using (StreamWriter sw = File.AppendText(nomeArquivoLog))
                     {
-                      sw.WriteLine(System.DateTime.Now + " - " + filaLog[0]);
+                      sw.WriteLine(System.DateTime.Now + " - " + linhaLog);
                     }
-                    logger.LogInformation(filaLog[0]);
+                    logger.LogInformation(linhaLog);
                     
                     lock (travaListaLog)
                     {

@@ -40,6 +40,7 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Repository
                 catch (Exception error)
                 {
                     System.Console.WriteLine(sql + " " + param + " " + error);
+                    throw;
                 }
             }
         }
