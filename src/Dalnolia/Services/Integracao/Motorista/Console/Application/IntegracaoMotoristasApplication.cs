@@ -213,7 +213,7 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Application
 			{
 				try
 				{ 
-                    var tempo = client.EnviarAsync(listaTelemetria).Result; 
+                    client.EnviarAsync(listaTelemetria).Wait(); 
 				}
 				catch(Exception e)
 				{

@@ -18,8 +18,7 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Repository
             {
                 try
                 {
-                    var teste = dbConnection.Query<T>(sql, param).ToList();
-                    return teste;
+                    return dbConnection.Query<T>(sql, param).ToList();
                 }
                 catch (Exception error)
                 {
