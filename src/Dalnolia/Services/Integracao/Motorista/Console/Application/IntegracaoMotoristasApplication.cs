@@ -66,7 +66,7 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Application
                     foreach (FileInfo file in Files)  
                     {
                         bool arquivoOk = true;
-                        bool primeiraLinha = true;
+                        bool arquivoComSucesso = true;
                         bool pegarHeader = true;
                         bool linhaComErro = false;
                         bool algumaLinhaProcessada = false;
@@ -176,15 +176,15 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Application
 
                         if(!arquivoOk || !algumaLinhaProcessada)
                         { 
-                            primeiraLinha = false;
+                            arquivoComSucesso = false;
                         }
                         
                         if(!integracaoTelemetria(lista))
                         {
-                            primeiraLinha = false;
+                            arquivoComSucesso = false;
                         }
                         
-                        string destino = Path.Combine(d.FullName, primeiraLinha ? "sucesso" : "erro", file.Name);
+                        string destino = Path.Combine(d.FullName, arquivoComSucesso ? "sucesso" : "erro", file.Name);
                         if (File.Exists(destino))
                         {
                             destino = Path.ChangeExtension(destino, DateTime.Now.ToString("yyyyMMddHHmmss") + file.Extension);

@@ -6,11 +6,11 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Infrastructure
     {
         public int TimeOutVerificacao { get; set; }
         public string Debug { get; set; }
-        public bool DebugBoolean { get => __Debug(); }
+        public bool DebugBoolean { get => DebugAtivo(); }
         public string IntegrationDirectory { get; set; }
         public string GisURLIntegrador { get; set; }
 
-        private bool __Debug()
+        private bool DebugAtivo()
         {
             return Debug.ToLower().Trim().Equals("true");
         }

@@ -7,16 +7,16 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Repository
 {
     public class RepositoryFirebird : RepositoryData
     {
-        private readonly string _connectinString;
+        private readonly string _connectionString;
 
         public RepositoryFirebird(string connectionString)
         {
-            _connectinString = connectionString;
+            _connectionString = connectionString;
         }
 
         public override IDbConnection newConnection
         {
-            get { return new FbConnection(_connectinString); }
+            get { return new FbConnection(_connectionString); }
         }
     }
 }

@@ -7,16 +7,16 @@ namespace Dalnolia.Services.Integracao.Motorista.Console.Repository
 {
     public class RepositoryMySQL : RepositoryData
     {
-        private readonly string _connectinString;
+        private readonly string _connectionString;
 
         public RepositoryMySQL(string connectionString)
         {
-            _connectinString = connectionString;
+            _connectionString = connectionString;
         }
 
         public override IDbConnection newConnection
         {
-            get { return new MySqlConnection(_connectinString); }
+            get { return new MySqlConnection(_connectionString); }
         }
     }
 }
